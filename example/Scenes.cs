@@ -61,7 +61,7 @@ public static class Scenes
         // can ask for.
         for (int i = 0; i < 11; i++)
         {
-            var enemy = Place("Enemy", 10 + 3 * i).gameObject;
+            var enemy = Place("Enemy", 10 + 2.5f * i).gameObject;
             enemy.tag = "Enemy";
             enemy.AddComponent<NavMeshAgent>();
             enemy.AddComponent<Animation>();

@@ -50,8 +50,8 @@ namespace UnityEngine
                 return;
             }
             objects.RemoveAll(o => !(keepMarked && o.keep));
-            coroutines.RemoveAll(c => !objects.Contains(c.owner.gameObject));
             destroyed.Clear();
+            DropOrphanCoroutines();
             loadedLevel = index;
             Console.WriteLine("[scene] " + name);
             scenes[index].Value();
@@ -97,8 +97,8 @@ namespace UnityEngine
                 if (target is GameObject o) objects.Remove(o);
                 else if (target is Component c) c.gameObject.components.Remove(c);
             }
-            coroutines.RemoveAll(c => !objects.Contains(c.owner.gameObject) || !c.owner.gameObject.components.Contains(c.owner));
             destroyed.Clear();
+            DropOrphanCoroutines();
             if (pendingLevel != null)
             {
                 string name = pendingLevel;
@@ -106,6 +106,10 @@ namespace UnityEngine
                 Load(name, true);
             }
         }
+
+        /// <summary>A coroutine ends with its behaviour or its object.</summary>
+        static void DropOrphanCoroutines() =>
+            coroutines.RemoveAll(c => !objects.Contains(c.owner.gameObject) || !c.owner.gameObject.components.Contains(c.owner));
 
         static List<MonoBehaviour> Behaviours() => objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
 

@@ -29,6 +29,8 @@ public static class Scenes
     {
         var player = new GameObject("Player") { tag = "Player" };
         player.AddComponent<FPSController>();
+        // The body reaches the height, 1.8, that the enemies fire at.
+        player.AddComponent<SphereCollider>().radius = 2;
         var guns = player.AddComponent<GunHanddle>();
         guns.guns = new[] { new GameObject("Gun0"), new GameObject("Gun1") };
         guns.guns[1].SetActive(false);

@@ -14,6 +14,10 @@ public class LevelPickerTests : GameTest
         Assert.Equal(1, Count("[ads] interstitial shown"));
         Assert.Equal(1, Count("[indicator] Large"));
         Assert.Equal(1, Count("[scene] Game\n"));
+        OpenPicker(3, 0);
+        PlayerPrefs.SetInt("Level_3_1", 1);
+        Player.Click(305, 288);
+        Assert.Equal(1, PlayerPrefs.GetInt("SelectLevel"));
     }
 
     [Fact]

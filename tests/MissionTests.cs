@@ -92,8 +92,15 @@ public class MissionTests : GameTest
     public void EnemiesRunToWaypointsAndFireAtThePlayer()
     {
         StartMission(1, 1);
+        var wall = new GameObject("Wall");
+        wall.transform.position = new Vector3(0, 0, 25);
+        wall.AddComponent<SphereCollider>().radius = 3;
         Wait(25);
         Assert.True(GameObject.FindGameObjectWithTag("Enemy").transform.position.z >= 40);
+        Assert.Null(GameObject.Find("blood(Clone)"));
+        Assert.Equal(200f, FPSInputController.health);
+        Object.Destroy(wall);
+        Wait(1.5f);
         Assert.NotNull(GameObject.Find("blood(Clone)"));
         float health = FPSInputController.health;
         Assert.True(health < 200);

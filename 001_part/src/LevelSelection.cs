@@ -81,10 +81,10 @@ public class LevelSelection : MonoBehaviour
         // "mission_N" scene on back.
         if (PlayerPrefs.GetInt("night") == 0)
         {
-            // In day mode, level 1 opens while its key reads 0, and levels 2-8 open only while
+            // In day mode, as at night, level 1 is always open, and levels 2-8 open only while
             // their key reads exactly 1. The lock overlays below test for exactly 0, so any other
             // stored value draws neither button for that level.
-            if (PlayerPrefs.GetInt(RuntimeServices.op_Addition("Level_" + Main_Menu.missionNumber, "_1")) == 0 && GUI.Button(new Rect(250f, 233f, 111f, 110f), string.Empty, unlockLevel1))
+            if (GUI.Button(new Rect(250f, 233f, 111f, 110f), string.Empty, unlockLevel1))
             {
                 PlayerPrefs.SetInt("SelectLevel", 1);
                 // "FX" of 0, or missing, means sound effects are on. A Sound object must exist in

@@ -50,11 +50,10 @@ public class EnemyRunAndStop : MonoBehaviour {
 					// The ray starts at a fixed world height of 1.8.
 					Vector3 fwd = new Vector3 (this.gameObject.transform.position.x,1.8f,this.gameObject.transform.position.z);
 					if (Physics.Raycast (fwd, this.gameObject.transform.forward, out hit, Mathf.Infinity) && hit.transform.tag == "Player") {
-					} 
-                  
-                    Instantiate(blood, new Vector3(0.5f, 0.5f, 0), Quaternion.identity);
-                    Debug.DrawLine (fwd, hit.point, Color.red);
-					FPSInputController.health--;
+						Instantiate(blood, new Vector3(0.5f, 0.5f, 0), Quaternion.identity);
+						Debug.DrawLine (fwd, hit.point, Color.red);
+						FPSInputController.health--;
+					}
 				}
 
                 // Add timers

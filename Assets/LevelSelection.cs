@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -76,7 +75,7 @@ public class LevelSelection : MonoBehaviour
         GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
         GUI.DrawTexture(new Rect(0f, 0f, originalWidth, originalHeight), bgTexture);
         // OnGUI runs several times per frame, so this logs continuously while the screen is open.
-        Debug.Log(RuntimeServices.op_Addition("Selection :", PlayerPrefs.GetInt("night")));
+        Debug.Log("Selection :" + PlayerPrefs.GetInt("night"));
         // "night" is 0, or missing, in day mode. Any other value selects the night keys and the
         // "mission_N" scene on back.
         if (PlayerPrefs.GetInt("night") == 0)

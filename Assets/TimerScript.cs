@@ -20,8 +20,6 @@ public class TimerScript : MonoBehaviour {
 		// Update is called once per frame
 		void Update() {
 			time -= Time.deltaTime;
-			var sec = time % 60;
-			var min = time / 60;
 
 			if (time > 0) {	
 				

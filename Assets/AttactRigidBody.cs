@@ -9,7 +9,7 @@ public class AttactRigidBody : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(FPSInputController.emeniesStartAttack && !attachOnce){
+		if(FPSInputController.enemiesStartAttack && !attachOnce){
 			// Latch so the body is added once while the attack flag stays set.
 			attachOnce = true;
 			transform.gameObject.AddComponent<Rigidbody>();

@@ -7,22 +7,22 @@ public class EnemyRunAndStop : MonoBehaviour {
 	public  Transform[] target;
 	RaycastHit hit;
 	bool isDestroy;
-	int indexes;
+	int targetIndex;
 	GameObject  hitTarget;
 
     float next = 0.01f;
-    float current = 15f;
+    float waypointInterval = 15f;
 
     float nextFire = 0.5f;
-    float currentFire = 1.5f;
+    float fireInterval = 1.5f;
 
-    float rotation = 8f; 
+    float turnSpeed = 8f; 
 
 	// Use this for initialization
 	void Start () {
 		isDestroy = false;
 		// The int range excludes 4, giving 0 to 3, so target needs at least four entries.
-		indexes = Random.Range(0,4);
+		targetIndex = Random.Range(0,4);
 		agent = GetComponent<NavMeshAgent>();
 		hitTarget = GameObject.FindGameObjectWithTag ("Player");
     }
@@ -36,16 +36,16 @@ public class EnemyRunAndStop : MonoBehaviour {
 	void EnemiesBehaviour(){
 		if (!isDestroy) 
 		{
-			agent.SetDestination (target [indexes].transform.position);
+			agent.SetDestination (target [targetIndex].transform.position);
 			// A speed under 0.2 counts as stopped. Only then does the enemy turn and fire.
 			if (agent.velocity.magnitude < 0.2f && !IsFiring) {
 
-				transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.LookRotation (hitTarget.transform.position - transform.position), rotation * Time.deltaTime);
+				transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.LookRotation (hitTarget.transform.position - transform.position), turnSpeed * Time.deltaTime);
 
 				if(Time.time > nextFire)
 				{
 					// At most one shot every 1.5 s. The first can come after 0.5 s.
-					nextFire = Time.time + currentFire;
+					nextFire = Time.time + fireInterval;
 
 					// The ray starts at a fixed world height of 1.8.
 					Vector3 fwd = new Vector3 (this.gameObject.transform.position.x,1.8f,this.gameObject.transform.position.z);
@@ -62,8 +62,8 @@ public class EnemyRunAndStop : MonoBehaviour {
                     // Every 15 s a new waypoint is picked, possibly the same one. IsFiring sends
                     // the next frame down the running branch, which clears it.
                     IsFiring = true;
-                    indexes = Random.Range(0, 4);
-                    next = Time.time + current;
+                    targetIndex = Random.Range(0, 4);
+                    next = Time.time + waypointInterval;
                     GetComponent<Animation>().Play ("Run"); 
                     
                     

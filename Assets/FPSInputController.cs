@@ -44,7 +44,7 @@ public class FPSInputController : MonoBehaviour
     public Texture bgStart, bgGameOver, bgMissionComplete, bgPause;
 
     public GameObject enemyScript;
-    public static bool emeniesStartAttack;
+    public static bool enemiesStartAttack;
 
     public GUIStyle enemiesStyle;
     public Texture enemiesBackground;
@@ -64,7 +64,7 @@ public class FPSInputController : MonoBehaviour
         Destroy(GameObject.Find("Sound"));
         // Static fields keep their values across scene reloads, so every one of them is reset
         // here, not only by its initializer.
-        emeniesStartAttack = false;
+        enemiesStartAttack = false;
         health = 200;
         pause = false;
         game_Over = false;
@@ -129,7 +129,7 @@ public class FPSInputController : MonoBehaviour
                 if (touch.phase == TouchPhase.Began)
                 {
 
-                    // The press starts FireOccur, which sets emeniesStartAttack 0.2 s later. It
+                    // The press starts FireOccur, which sets enemiesStartAttack 0.2 s later. It
                     // stays true until the next Start.
                     if (btn_GUITexture.HitTest(touch.position) && !game_Over && !level_Complete && !game_pause)
                     {
@@ -387,7 +387,7 @@ public class FPSInputController : MonoBehaviour
     IEnumerator FireOccur()
     {
         yield return new WaitForSeconds(0.2f);
-        emeniesStartAttack = true;
+        enemiesStartAttack = true;
     }
 
     /// <summary>

@@ -41,7 +41,7 @@ public class LevelSelection : MonoBehaviour
 
     public AudioClip buttonSound;
 
-    private int indexs;
+    private int missionIndex;
 
     private int prefValue;
 
@@ -310,18 +310,18 @@ public class LevelSelection : MonoBehaviour
     /// </summary>
     public virtual void SetPrefernces()
     {
-        indexs = 0;
-        while (indexs < 8)
+        missionIndex = 0;
+        while (missionIndex < 8)
         {
-            PlayerPrefs.SetInt("Level_" + indexs + "_1", prefValue);
-            PlayerPrefs.SetInt("Level_" + indexs + "_2", prefValue);
-            PlayerPrefs.SetInt("Level_" + indexs + "_3", prefValue);
-            PlayerPrefs.SetInt("Level_" + indexs + "_4", prefValue);
-            PlayerPrefs.SetInt("Level_" + indexs + "_5", prefValue);
-            PlayerPrefs.SetInt("Level_" + indexs + "_6", prefValue);
-            PlayerPrefs.SetInt("Level_" + indexs + "_7", prefValue);
-            PlayerPrefs.SetInt("Level_" + indexs + "_8", prefValue);
-            indexs++;
+            PlayerPrefs.SetInt("Level_" + missionIndex + "_1", prefValue);
+            PlayerPrefs.SetInt("Level_" + missionIndex + "_2", prefValue);
+            PlayerPrefs.SetInt("Level_" + missionIndex + "_3", prefValue);
+            PlayerPrefs.SetInt("Level_" + missionIndex + "_4", prefValue);
+            PlayerPrefs.SetInt("Level_" + missionIndex + "_5", prefValue);
+            PlayerPrefs.SetInt("Level_" + missionIndex + "_6", prefValue);
+            PlayerPrefs.SetInt("Level_" + missionIndex + "_7", prefValue);
+            PlayerPrefs.SetInt("Level_" + missionIndex + "_8", prefValue);
+            missionIndex++;
         }
     }
 

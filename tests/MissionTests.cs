@@ -49,9 +49,9 @@ public class MissionTests : GameTest
         Fire();
         Assert.Equal(1, FPSInputController.score);
         Assert.Equal(2, EnemyCounter.enemies);
-        Assert.False(FPSInputController.emeniesStartAttack);
+        Assert.False(FPSInputController.enemiesStartAttack);
         Wait(0.3f);
-        Assert.True(FPSInputController.emeniesStartAttack);
+        Assert.True(FPSInputController.enemiesStartAttack);
         var enemies = GameObject.FindGameObjectWithTag("Enemy");
         Assert.False(enemies.GetComponent<Rigidbody>().useGravity);
         ThePlayer.SendMessage("OnMouseUp");
